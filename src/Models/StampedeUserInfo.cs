@@ -1,0 +1,14 @@
+namespace JalveRix.Models
+{
+    public class StampedeUserInfo
+    {
+        public bool IsUser { get; set; }
+        public decimal Deposits { get; set; }
+        public decimal CompoundDeposits { get; set; }
+        public decimal Balance { get; set; }
+        public decimal Payouts { get; set; }
+        public decimal Rewards { get; set; }
+        public decimal Available { get; set; }
+        public long LastTime { get; set; }
+    }
+}
