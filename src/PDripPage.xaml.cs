@@ -13,6 +13,7 @@ public partial class PDripPage : ContentPage
     public PDripPage(PDripPageViewModel viewModel)
 	{
 		InitializeComponent();
+        BindableLayout.SetItemTemplate(faucetNodes, CreateNodeTemplate());
         BindingContext = viewModel;
         _viewModel = viewModel;
         _viewModel.PropertyChanged += ViewModel_PropertyChanged;

@@ -14,6 +14,8 @@ public partial class ScmPage : ContentPage
     }
 
     ScmPageViewModel? viewModel;
+    Picker pckWallet;
+    Border frameUserInfo;
     void ScmPage_Loaded(object? sender, EventArgs e)
     {
         viewModel = BindingContext as ScmPageViewModel;
@@ -30,6 +32,27 @@ public partial class ScmPage : ContentPage
 
     void InitializeComponent()
     {
+        Appearing += ContentPage_Appearing;
+
+        var menuButton = new ImageButton { Source = "burger" };
+        menuButton.Clicked += MenuButton_Clicked;
+        var addWalletButton = new Button { Text = "Add Wallet" };
+        addWalletButton.Clicked += ButtonAddWallet_Clicked;
+
+        var okNftButton = new Button { Text = "OK" };
+        okNftButton.Clicked += OkNftButton_Clicked;
+        var cancelNftButton = new Button { Text = "Cancel" };
+        cancelNftButton.Clicked += CancelNftButton_Clicked;
+        var nftPrompt = new VerticalStackLayout
+        {
+            Children = { new Label { Text = "This wallet holds no licence NFT. Get it on OpenSea?" }, okNftButton, cancelNftButton }
+        };
+        nftPrompt.SetBinding(IsVisibleProperty, nameof(ScmPageViewModel.IsUnlicensedWallet));
+
+        pckWallet = new Picker { Title = "Select Wallet address", ItemDisplayBinding = new Binding(nameof(Wallet.DisplayName)) };
+        pckWallet.SetBinding(Picker.ItemsSourceProperty, nameof(ScmPageViewModel.Wallets));
+        pckWallet.SetBinding(Picker.SelectedItemProperty, nameof(ScmPageViewModel.CurrentWallet));
+
         var allowMetamaskSwitch = new Switch();
         allowMetamaskSwitch.SetBinding(Switch.IsToggledProperty, nameof(ScmPageViewModel.AllowMetamask), BindingMode.TwoWay);
 
@@ -44,6 +67,9 @@ public partial class ScmPage : ContentPage
             }
         };
         timers.SetBinding(IsVisibleProperty, nameof(ScmPageViewModel.EventTimerIsSet));
+        var timersTap = new TapGestureRecognizer();
+        timersTap.Tapped += TapGestureRecognizer_Tapped;
+        timers.GestureRecognizers.Add(timersTap);
 
         var details = new VerticalStackLayout
         {
@@ -77,14 +103,18 @@ public partial class ScmPage : ContentPage
             }
         };
 
+        frameUserInfo = new Border { Content = details };
         var refreshView = new RefreshView
         {
-            Content = new ScrollView { Content = details }
+            Content = new ScrollView { Content = frameUserInfo }
         };
         refreshView.SetBinding(RefreshView.CommandProperty, nameof(ScmPageViewModel.RefreshDataCommand));
         refreshView.SetBinding(RefreshView.IsRefreshingProperty, nameof(ScmPageViewModel.IsRefreshing), BindingMode.TwoWay);
 
-        Content = refreshView;
+        Content = new VerticalStackLayout
+        {
+            Children = { new HorizontalStackLayout { Children = { menuButton, addWalletButton } }, nftPrompt, refreshView, pckWallet }
+        };
     }
 
     static string UserInfoPath(string propertyName) =>

@@ -18,4 +18,9 @@ namespace JalveRix.Helpers
             pDripGardenClaim = 100
         }
     }
+
+    public enum NotificationTypes
+    {
+        EventTimer = Constants.TimerId.ScmClaim
+    }
 }

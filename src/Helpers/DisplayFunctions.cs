@@ -252,6 +252,12 @@ namespace JalveRix.Helpers
             return FormatNextEventTime(finishTime);
         }
 
+        public static string ToFormattedCrypto(this long tokenBalance, int decimals)
+        {
+            var amount = tokenBalance / (decimal)Math.Pow(10, decimals);
+            return amount.ToString("#,0.####");
+        }
+
         public static string FormatNextEventTime(TimeSpan timeRemaining)
         {
             if (timeRemaining.TotalSeconds > 0)

@@ -1,4 +1,3 @@
-using JalveRix.Database;
 using JalveRix.Services;
 
 namespace JalveRix;

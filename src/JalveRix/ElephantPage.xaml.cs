@@ -11,6 +11,7 @@ public partial class ElephantPage : ContentPage
 	public ElephantPage(ElephantPageViewModel viewModel)
 	{
 		InitializeComponent();
+		BindableLayout.SetItemTemplate(elephantNfts, CreateNftItemTemplate());
 
 		_viewModel = viewModel;
 		BindingContext = viewModel;

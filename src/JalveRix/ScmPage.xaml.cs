@@ -8,9 +8,8 @@ public partial class ScmPage : ContentPage
 {
     private readonly ScmPageViewModel _viewModel;
     private readonly CancellationTokenSource cancellationTokenSource = new();
-    public ScmPage(ScmPageViewModel viewModel)
+    public ScmPage(ScmPageViewModel viewModel) : this()
     {
-        InitializeComponent();
         BindingContext = viewModel;
         
         _viewModel = viewModel;

@@ -1,6 +1,6 @@
 namespace JalveRix.Models
 {
-    public class BalanceItem
+    public partial class BalanceItem
     {
         public string Key { get; set; }
         public string Name { get; set; }

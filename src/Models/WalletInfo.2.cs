@@ -1,8 +1,7 @@
 namespace JalveRix.Models
 {
-    public class WalletInfo
+    public partial class WalletInfo
     {
         public List<Coin> CoinList { get; set; }
-        public string ErrorMessage { get; set; }
     }
 }

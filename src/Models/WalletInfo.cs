@@ -1,4 +1,5 @@
 using System.ComponentModel;
+using JalveRix.Helpers;
 
 #nullable disable
 
@@ -6,7 +7,7 @@ namespace JalveRix.Models
 {
     #region WalletInfoJson
 
-    public class WalletInfo : INotifyPropertyChanged
+    public partial class WalletInfo : INotifyPropertyChanged
     {
         public string Filter { get; set; }
 
@@ -17,7 +18,7 @@ namespace JalveRix.Models
         public event PropertyChangedEventHandler PropertyChanged;
     }
 
-    public class BalanceItem
+    public partial class BalanceItem
     {
         public string ChainName { get; set; }
         public int ChainId { get; set; }
@@ -38,7 +39,6 @@ namespace JalveRix.Models
         public decimal TokenAmount { get; set; }
         public double TokenAmount_USD { get; set; }
         public bool IsVisible => (TokenBalance > 0);
-        public string ChainImageAddress => $"https://token-images.example/images/{ChainName}.png";
     }
     #endregion
 }

@@ -69,6 +69,7 @@ public partial class SettingsPageViewModel : BasePageViewModel
         {
             ((App)Application.Current).CurrentWallet = null;
             ((App)Application.Current).IsWalletListCleared = true;
+            GetWallets();
             return;
         }
         LastError = "Could not Clear Wallets";

@@ -35,7 +35,7 @@ namespace JalveRix.Services.DataServices
                 Timeout = TimeSpan.FromSeconds(30)
             };
 
-            _baseAddress = "https://portfolio-api.example";
+            _baseAddress = Environment.GetEnvironmentVariable("PORTFOLIO_API_URL") ?? "https://portfolio-api.example";
             _coinTrackerUrl = _baseAddress + "/api/ddd/cointracker/";
             _pDripInfoUrl = _baseAddress + "/api/pdrip/";
             _pDripTeamInfoUrl = _baseAddress + "/api/pdrip/myteam/";

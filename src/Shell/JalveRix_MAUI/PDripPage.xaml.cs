@@ -1,4 +1,3 @@
-using JalveRix.Themes;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using JalveRix.Helpers;
@@ -8,26 +7,19 @@ using JalveRix.UserControls;
 using JalveRix.ViewModels;
 using Microsoft.Extensions.Logging;
 using static JalveRix.AppShell;
+using PDripFaucet = JalveRix.UserControls.PDripFaucet;
 namespace JalveRix;
 
 [XamlFilePath("PDripPage.xaml")]
 public partial class PDripPage : ContentPage
 {
-    public PDripPage()
-    {
-        InitializeComponent();
-        ViewModel = new JalveRix.ViewModels.PDripPageViewModel();
-
-        BindingContext = ViewModel;
-    }
-
-    private JalveRix.ViewModels.PDripPageViewModel ViewModel;
+    private JalveRix.ViewModels.PDripPageViewModel ViewModel => _viewModel;
 
     private async Task Refresh()
     {
         ViewModel.IsBusy = true;
 
-        await Task.Run(ViewModel.LoadDataAsync);
+        await Task.Run(ViewModel.GetData);
 
         ViewModel.IsBusy = false;
     }

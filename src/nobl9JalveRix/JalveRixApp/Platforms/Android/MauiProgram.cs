@@ -45,6 +45,7 @@ public static class MauiProgram
         builder.Services.AddSingleton<WalletInfoViewModel>();
         builder.Services.AddSingleton<NftInfoViewModel>();
         builder.Services.AddSingleton<SettingsPageViewModel>();
+        builder.Services.AddSingleton<CoinTrackerViewModel>();
 
         builder.Services.AddSingleton<PulsexFarmPage>();
         builder.Services.AddSingleton<PDripFarmPage>();
@@ -54,6 +55,7 @@ public static class MauiProgram
         builder.Services.AddSingleton<WalletInfoPage>();
         builder.Services.AddSingleton<NftPage>();
         builder.Services.AddSingleton<SettingsPage>();
+        builder.Services.AddSingleton<CoinTrackerPage>();
 
         Microsoft.Maui.Handlers.ImageHandler.Mapper.PrependToMapping(nameof(Microsoft.Maui.IImage.Source), PrependToMappingImageSource);
 

@@ -6,12 +6,6 @@ namespace JalveRix;
 
 public partial class ElephantPage : ContentPage
 {
-	public ElephantPage(ElephantPageViewModel viewModel)
-	{
-		BindingContext = viewModel;
-		InitializeComponent();
-	}
-
 	private static DataTemplate CreateNftItemTemplate()
 	{
 		return new DataTemplate(() =>
