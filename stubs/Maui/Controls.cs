@@ -12,29 +12,18 @@ public enum BindingMode { Default, TwoWay, OneWay, OneWayToSource, OneTime }
 
 public sealed class BindableProperty
 {
-	BindableProperty(string propertyName, Type returnType, Type declaringType, object? defaultValue, BindingMode defaultBindingMode)
-	{
-		PropertyName = propertyName;
-		ReturnType = returnType;
-		DeclaringType = declaringType;
-		DefaultValue = defaultValue;
-		DefaultBindingMode = defaultBindingMode;
-	}
+	BindableProperty(object? defaultValue) => DefaultValue = defaultValue;
 
-	public string PropertyName { get; }
-	public Type ReturnType { get; }
-	public Type DeclaringType { get; }
 	public object? DefaultValue { get; }
-	public BindingMode DefaultBindingMode { get; }
 
 	// The delegates are accepted as the app passes them (always null) and not called.
 	public static BindableProperty Create(string propertyName, Type returnType, Type declaringType, object? defaultValue = null,
 		BindingMode defaultBindingMode = BindingMode.OneWay, Delegate? validateValue = null, Delegate? propertyChanged = null,
 		Delegate? propertyChanging = null) =>
-		new(propertyName, returnType, declaringType, defaultValue, defaultBindingMode);
+		new(defaultValue);
 
 	public static BindableProperty CreateAttached(string propertyName, Type returnType, Type declaringType, object? defaultValue) =>
-		new(propertyName, returnType, declaringType, defaultValue, BindingMode.OneWay);
+		new(defaultValue);
 }
 
 public sealed class Binding
@@ -63,8 +52,6 @@ public abstract class BindableObject
 
 	public void SetBinding(BindableProperty property, string path, BindingMode mode = BindingMode.Default) =>
 		_bindings[property] = new Binding(path, mode);
-
-	public Binding? GetBinding(BindableProperty property) => _bindings.GetValueOrDefault(property);
 }
 
 public abstract class Element : BindableObject
@@ -91,7 +78,6 @@ public abstract class VisualElement : Element
 	public event EventHandler? Unloaded;
 
 	public void SendLoaded() => Loaded?.Invoke(this, EventArgs.Empty);
-	public void SendUnloaded() => Unloaded?.Invoke(this, EventArgs.Empty);
 
 	public Task<bool> TranslateTo(double x, double y, uint length = 250, Easing? easing = null)
 	{
@@ -120,8 +106,6 @@ public interface IGestureRecognizer { }
 public sealed class TapGestureRecognizer : IGestureRecognizer
 {
 	public event EventHandler<TappedEventArgs>? Tapped;
-
-	public void SendTapped(View sender) => Tapped?.Invoke(sender, new TappedEventArgs(null));
 }
 
 public class TappedEventArgs : EventArgs
@@ -145,10 +129,8 @@ public class StackBase : Layout
 	public double Spacing { get; set; }
 }
 
-public class StackLayout : StackBase { }
 public class VerticalStackLayout : StackBase { }
 public class HorizontalStackLayout : StackBase { }
-public class FlexLayout : Layout { }
 
 public class Grid : Layout
 {
@@ -209,21 +191,9 @@ public class ScrollView : View
 public class RefreshView : ContentView
 {
 	public static readonly BindableProperty CommandProperty =
-		BindableProperty.Create(nameof(Command), typeof(ICommand), typeof(RefreshView));
+		BindableProperty.Create("Command", typeof(ICommand), typeof(RefreshView));
 	public static readonly BindableProperty IsRefreshingProperty =
-		BindableProperty.Create(nameof(IsRefreshing), typeof(bool), typeof(RefreshView), false);
-
-	public ICommand? Command
-	{
-		get => (ICommand?)GetValue(CommandProperty);
-		set => SetValue(CommandProperty, value);
-	}
-
-	public bool IsRefreshing
-	{
-		get => (bool)GetValue(IsRefreshingProperty)!;
-		set => SetValue(IsRefreshingProperty, value);
-	}
+		BindableProperty.Create("IsRefreshing", typeof(bool), typeof(RefreshView), false);
 }
 
 public class Label : View
@@ -242,41 +212,25 @@ public class Label : View
 public class Switch : View
 {
 	public static readonly BindableProperty IsToggledProperty =
-		BindableProperty.Create(nameof(IsToggled), typeof(bool), typeof(Switch), false, BindingMode.TwoWay);
-
-	public bool IsToggled
-	{
-		get => (bool)GetValue(IsToggledProperty)!;
-		set => SetValue(IsToggledProperty, value);
-	}
+		BindableProperty.Create("IsToggled", typeof(bool), typeof(Switch), false, BindingMode.TwoWay);
 }
 
 public class Button : View
 {
 	public string? Text { get; set; }
 	public event EventHandler? Clicked;
-
-	public void SendClicked() => Clicked?.Invoke(this, EventArgs.Empty);
 }
 
 public class ImageButton : View
 {
 	public ImageSource? Source { get; set; }
 	public event EventHandler? Clicked;
-
-	public void SendClicked() => Clicked?.Invoke(this, EventArgs.Empty);
 }
 
 public class Image : View
 {
 	public static readonly BindableProperty SourceProperty =
-		BindableProperty.Create(nameof(Source), typeof(ImageSource), typeof(Image));
-
-	public ImageSource? Source
-	{
-		get => (ImageSource?)GetValue(SourceProperty);
-		set => SetValue(SourceProperty, value);
-	}
+		BindableProperty.Create("Source", typeof(ImageSource), typeof(Image));
 
 	public Aspect Aspect { get; set; }
 }
@@ -302,30 +256,17 @@ public sealed class FileImageSource : ImageSource
 public class Picker : View
 {
 	public static readonly BindableProperty ItemsSourceProperty =
-		BindableProperty.Create(nameof(ItemsSource), typeof(IList), typeof(Picker));
+		BindableProperty.Create("ItemsSource", typeof(IList), typeof(Picker));
 	public static readonly BindableProperty SelectedItemProperty =
-		BindableProperty.Create(nameof(SelectedItem), typeof(object), typeof(Picker), null, BindingMode.TwoWay);
+		BindableProperty.Create("SelectedItem", typeof(object), typeof(Picker), null, BindingMode.TwoWay);
 
 	public string? Title { get; set; }
 	public Binding? ItemDisplayBinding { get; set; }
 	public int SelectedIndex { get; set; } = -1;
-
-	public IList? ItemsSource
-	{
-		get => (IList?)GetValue(ItemsSourceProperty);
-		set => SetValue(ItemsSourceProperty, value);
-	}
-
-	public object? SelectedItem
-	{
-		get => GetValue(SelectedItemProperty);
-		set => SetValue(SelectedItemProperty, value);
-	}
 }
 
 public class Page : VisualElement
 {
-	public string? Title { get; set; }
 	public event EventHandler? Appearing;
 
 	public void SendAppearing() => Appearing?.Invoke(this, EventArgs.Empty);
@@ -334,7 +275,7 @@ public class Page : VisualElement
 	public Task<string?> DisplayPromptAsync(string title, string message, string accept = "OK", string cancel = "Cancel",
 		string? placeholder = null, int maxLength = -1, object? keyboard = null, string initialValue = "")
 	{
-		Console.WriteLine($"[prompt] {title}: {message} {initialValue}".TrimEnd());
+		Console.WriteLine(string.Join(" ", new[] { $"[prompt] {title}:", message, initialValue }.Where(s => !string.IsNullOrEmpty(s))));
 		return Task.FromResult(Console.In.ReadLine());
 	}
 }
@@ -360,8 +301,6 @@ public class Shell : Page
 	public FlyoutBehavior FlyoutBehavior { get; set; } = FlyoutBehavior.Flyout;
 	public bool FlyoutIsPresented { get; set; }
 }
-
-public class ResourceDictionary { }
 
 public interface IValueConverter
 {

@@ -23,7 +23,7 @@ public sealed class MauiAppBuilder
 
 	readonly FontCollection _fonts = new();
 
-	internal MauiAppBuilder() => Services.AddSingleton<IFontCollection>(_fonts);
+	internal MauiAppBuilder() { }
 
 	public IServiceCollection Services { get; } = new ServiceCollection();
 

@@ -26,10 +26,9 @@ namespace CommunityToolkit.Maui.Alerts
 	public sealed class Toast : IToast
 	{
 		public string Text { get; private init; } = "";
-		public ToastDuration Duration { get; private init; }
 
 		public static IToast Make(string message, ToastDuration duration = ToastDuration.Short, double textSize = 14) =>
-			new Toast { Text = message, Duration = duration };
+			new Toast { Text = message };
 
 		public Task Show(CancellationToken token = default)
 		{

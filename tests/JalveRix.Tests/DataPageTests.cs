@@ -148,7 +148,7 @@ public class DataPageTests
 		Assert.Contains($"[browser] https://metamask.app.link/dapp/app.portals.fi/#/swap?chain=pulsechain&inputCurrency={balances[0].Address}", harness.Output);
 		Type("");
 		Invoke(page, "Button_Clicked", new Button { ClassId = balances[1].Key }, EventArgs.Empty);
-		Assert.Contains($"[prompt] Token Address:  {balances[1].Address}", harness.Output);
+		Assert.Contains($"[prompt] Token Address: {balances[1].Address}", harness.Output);
 
 		Invoke(page, "MinimumButtonClicked", null, EventArgs.Empty);
 		Assert.True(viewModel.IsShowingUnderMinimum);
