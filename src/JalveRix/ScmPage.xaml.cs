@@ -98,7 +98,8 @@ public partial class ScmPage : ContentPage
         if (!_viewModel.IsInErrorState)
         {
             _viewModel.PopulateWalletsIfChanges();
-            pckWallet.SelectedIndex = _viewModel.GetSelectedWalletIndex();
+            if (((App)Microsoft.Maui.Controls.Application.Current).CurrentWallet != null)
+                pckWallet.SelectedIndex = _viewModel.GetSelectedWalletIndex();
         }
         await UpdateIfError();
     }

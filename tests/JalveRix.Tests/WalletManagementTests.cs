@@ -23,20 +23,24 @@ public class WalletManagementTests
 	}
 
 	[Theory]
-	[InlineData("Wallet address can't be empty", "", "No address")]
-	[InlineData("This wallet already exists", WalletA, "Again")]
-	[InlineData("Wallet not added")]
-	[InlineData("Wallet not added", "0xC0FFEE0000000000000000000000000000000003")]
-	public async Task AddWallet_RefusesEmptyDuplicateOrCancelled(string message, params string[] typed)
+	[InlineData(true, "Wallet address can't be empty", "", "No address")]
+	[InlineData(false, "Wallet address can't be empty", "", "No address")]
+	[InlineData(true, "This wallet already exists", WalletA, "Again")]
+	[InlineData(true, "Wallet not added")]
+	[InlineData(true, "Wallet not added", "0xC0FFEE0000000000000000000000000000000003")]
+	public async Task AddWallet_RefusesEmptyDuplicateOrCancelled(bool walletSaved, string message, params string[] typed)
 	{
-		await using var harness = await Start(WalletA);
+		string[] saved = walletSaved ? [WalletA] : [];
+		await using var harness = await Start(saved);
 		var page = harness.Get<ScmPage>();
 
 		Type(typed);
+		// As on the phone's UI thread, an exception escaping the async void handler ends the app.
+		SynchronizationContext.SetSynchronizationContext(null);
 		Invoke(page, "ButtonAddWallet_Clicked", null, EventArgs.Empty);
 
 		Assert.Contains($"[toast] {message}", harness.Output);
-		Assert.Equal([WalletA], harness.SavedWallets().Select(w => w.Address));
+		Assert.Equal(saved, harness.SavedWallets().Select(w => w.Address));
 	}
 
 	[Fact]

@@ -10,7 +10,6 @@ using static JalveRix.AppShell;
 using PDripFaucet = JalveRix.UserControls.PDripFaucet;
 namespace JalveRix;
 
-[XamlFilePath("PDripPage.xaml")]
 public partial class PDripPage : ContentPage
 {
     private JalveRix.ViewModels.PDripPageViewModel ViewModel => _viewModel;
