@@ -61,8 +61,13 @@ public sealed class AppHarness : IAsyncDisposable
 	// What the person types into the next prompts, one line each; the end of input cancels.
 	public static void Type(params string[] lines) => Console.SetIn(new StringReader(string.Join("\n", lines)));
 
-	public static void Invoke(object target, string handler, params object?[] args) =>
+	// As on the phone's UI thread, an exception escaping an async void handler ends the app: xunit's
+	// own synchronization context would swallow it.
+	public static void Invoke(object target, string handler, params object?[] args)
+	{
+		SynchronizationContext.SetSynchronizationContext(null);
 		target.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)!.Invoke(target, args);
+	}
 
 	public static T Field<T>(object target, string name) =>
 		(T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic)!.GetValue(target)!;

@@ -35,8 +35,6 @@ public class WalletManagementTests
 		var page = harness.Get<ScmPage>();
 
 		Type(typed);
-		// As on the phone's UI thread, an exception escaping the async void handler ends the app.
-		SynchronizationContext.SetSynchronizationContext(null);
 		Invoke(page, "ButtonAddWallet_Clicked", null, EventArgs.Empty);
 
 		Assert.Contains($"[toast] {message}", harness.Output);
