@@ -21,6 +21,6 @@ namespace JalveRix.Helpers
 
     public enum NotificationTypes
     {
-        EventTimer = Constants.TimerId.ScmClaim
+        EventTimer = (int)Constants.TimerId.ScmClaim
     }
 }

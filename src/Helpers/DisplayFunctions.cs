@@ -177,6 +177,7 @@ namespace JalveRix.Helpers
             try
             { 
                 var pending = await LocalNotificationCenter.Current.GetPendingNotificationList();
+                result = true;
                 if (!pending.Any(x => x.NotificationId == notifId))
                 {
                     var notifTime = timeToUse.Subtract(new TimeSpan(0, minutesBefore, 0));
@@ -218,7 +219,6 @@ namespace JalveRix.Helpers
                     message = "Timer has been cancelled";
                     isTimerOn = false;
                 }
-                result = true;
             }
             catch (Exception ex)
             {

@@ -90,7 +90,7 @@ namespace JalveRix.Helpers
         {
             foreach (var balance in allBalances)
             {
-                if (balance.Key is null) return;
+                if (balance.Key is null) continue;
                 var splits = balance.Key.Split(":");
                 balance.ChainImageAddress = ImageBaseUrl + $"{splits[0].ToLower()}chain.png";
             }

@@ -23,7 +23,7 @@ public partial class ElephantPage : ContentPage
 
     private async void ViewModel_PropertyChanged(object? sender, System.ComponentModel.PropertyChangedEventArgs e)
 	{
-        if (_viewModel.IsInErrorState)
+        if (e.PropertyName == "IsInErrorState" && _viewModel.IsInErrorState)
 		{
             await DisplayToastMessage(_viewModel.LastError, CommunityToolkit.Maui.Core.ToastDuration.Long, 18);
 

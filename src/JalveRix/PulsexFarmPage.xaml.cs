@@ -33,7 +33,7 @@ public partial class PulsexFarmPage : ContentPage
 
     private async void ViewModel_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
     {
-        if (_viewModel.IsInErrorState)
+        if (e.PropertyName == "IsInErrorState" && _viewModel.IsInErrorState)
         {
             await DisplayToastMessage(_viewModel.LastError, ToastDuration.Long, 18);
             _viewModel.IsInErrorState = false;

@@ -56,9 +56,7 @@ public partial class ScmPage : ContentPage
         _viewModel.PopulateWalletsIfChanges();
         if (((App)Microsoft.Maui.Controls.Application.Current).CurrentWallet != null)
             pckWallet.SelectedIndex = _viewModel.GetSelectedWalletIndex();
-        await Task.Run(() => {
-            _viewModel.UpdateNotifications();
-        });
+        await _viewModel.UpdateNotifications();
     }
 
     private async void OkNftButton_Clicked(object sender, EventArgs e)

@@ -84,7 +84,7 @@ public partial class ScmPageViewModel : BasePageViewModel
             fiftyFiftyTime = withdrawalTime.AddHours(-12);
             maxTime = DisplayFunctions.SetNextDate(ScmUserInfo.LastAction, 7);
 
-            await Task.Run(() => { UpdateNotifications(); });
+            await UpdateNotifications();
             return true;
         }
         catch (Exception) 
@@ -101,7 +101,7 @@ public partial class ScmPageViewModel : BasePageViewModel
 
     }
 
-    public async void UpdateNotifications()
+    public async Task UpdateNotifications()
     {
         var currentWallet = ((App)Application.Current).CurrentWallet;
         var walletIndex = ((App)Application.Current).AllWallets.IndexOf(currentWallet) * 1000;

@@ -17,8 +17,8 @@ public partial class PoolItem : ContentView
 
     public static readonly BindableProperty DisplayBorderColorProperty = BindableProperty.Create(nameof(DisplayBorderColor), typeof(Color), typeof(PoolItem), Colors.Wheat, BindingMode.TwoWay);
 
-    public static readonly BindableProperty DisplayTextColorProperty = BindableProperty.Create(nameof(DisplayTextColor), typeof(Color), typeof(DisplayItem), Color.FromArgb("#EACE09"), BindingMode.TwoWay);
-    public static readonly BindableProperty DisplayValueColorProperty = BindableProperty.Create(nameof(DisplayValueColor), typeof(Color), typeof(DisplayItem), Color.FromArgb("#F9EA76"), BindingMode.TwoWay);
+    public static readonly BindableProperty DisplayTextColorProperty = BindableProperty.Create(nameof(DisplayTextColor), typeof(Color), typeof(PoolItem), Color.FromArgb("#EACE09"), BindingMode.TwoWay);
+    public static readonly BindableProperty DisplayValueColorProperty = BindableProperty.Create(nameof(DisplayValueColor), typeof(Color), typeof(PoolItem), Color.FromArgb("#F9EA76"), BindingMode.TwoWay);
 
     public static readonly BindableProperty DisplayTitleFontSizeProperty = BindableProperty.Create(nameof(DisplayTitleFontSize), typeof(string), typeof(PoolItem), "14", BindingMode.TwoWay);
     public static readonly BindableProperty DisplayStakedFontSizeProperty = BindableProperty.Create(nameof(DisplayStakedFontSize), typeof(string), typeof(PoolItem), "14", BindingMode.TwoWay);

@@ -8,8 +8,8 @@ public partial class PoolItemQuad : ContentView
     public static readonly BindableProperty DisplayRewardDollarProperty = BindableProperty.Create(nameof(DisplayRewardDollar), typeof(string), typeof(PoolItemQuad), string.Empty, BindingMode.OneWay, null, null);
     public static readonly BindableProperty DisplayBackColorProperty = BindableProperty.Create(nameof(DisplayBackColor), typeof(Color), typeof(PoolItemQuad), Colors.Wheat, BindingMode.OneWay, null, null);
     public static readonly BindableProperty DisplayBorderColorProperty = BindableProperty.Create(nameof(DisplayBorderColor), typeof(Color), typeof(PoolItemQuad), Colors.Wheat, BindingMode.OneWay, null, null);
-	public static readonly BindableProperty DisplayTextColorProperty = BindableProperty.Create(nameof(DisplayTextColor), typeof(Color), typeof(DisplayItem), defaultValue: Color.FromArgb( "#EACE09" ), BindingMode.OneWay, null, null);
-	public static readonly BindableProperty DisplayValueColorProperty = BindableProperty.Create(nameof(DisplayValueColor), typeof(Color), typeof(DisplayItem), defaultValue: Color.FromArgb( "#F9EA76" ), BindingMode.OneWay, null, null);
+	public static readonly BindableProperty DisplayTextColorProperty = BindableProperty.Create(nameof(DisplayTextColor), typeof(Color), typeof(PoolItemQuad), defaultValue: Color.FromArgb( "#EACE09" ), BindingMode.OneWay, null, null);
+	public static readonly BindableProperty DisplayValueColorProperty = BindableProperty.Create(nameof(DisplayValueColor), typeof(Color), typeof(PoolItemQuad), defaultValue: Color.FromArgb( "#F9EA76" ), BindingMode.OneWay, null, null);
 	public static readonly BindableProperty DisplayTitleFontSizeProperty = BindableProperty.Create(nameof(DisplayTitleFontSize), typeof(string), typeof(PoolItemQuad), defaultValue: "14", BindingMode.OneWay, null, null);
     public static readonly BindableProperty DisplayStakedFontSizeProperty = BindableProperty.Create(nameof(DisplayStakedFontSize), typeof(string), typeof(PoolItemQuad), defaultValue: "14", BindingMode.OneWay, null, null);
     public static readonly BindableProperty DisplayStakedDollarFontSizeProperty = BindableProperty.Create(nameof(DisplayStakedDollarFontSize), typeof(string), typeof(PoolItemQuad), defaultValue: "14", BindingMode.OneWay, null, null);
@@ -69,8 +69,8 @@ public partial class PoolItemQuad : ContentView
 
     public Color DisplayValueColor
     {
-        get => (Color)GetValue( DisplayItem.DisplayValueColorProperty );
-        set => SetValue( DisplayItem.DisplayValueColorProperty, value );
+        get => (Color)GetValue( DisplayValueColorProperty );
+        set => SetValue( DisplayValueColorProperty, value );
     }
 
     public string DisplayTitleFontSize

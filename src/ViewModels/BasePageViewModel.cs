@@ -21,6 +21,8 @@ public partial class BasePageViewModel : BaseViewModel
 	[NotifyPropertyChangedFor(nameof(IsNotBusy))]
 	bool isBusy;
 
+	public new bool IsNotBusy => !IsBusy;
+
 	[ObservableProperty]
 	bool isRefreshing;
 
@@ -227,6 +229,7 @@ public partial class BasePageViewModel : BaseViewModel
 			{
 				LastError = "No wallet is selected";
 				IsInErrorState = true;
+				IsBusy = false;
 			}
 
 		}
@@ -234,6 +237,7 @@ public partial class BasePageViewModel : BaseViewModel
 		{
 			LastError = "There was a problem retrieving data";
 			IsInErrorState = true;
+			IsBusy = false;
 		}
 	}
 

@@ -15,7 +15,7 @@ public partial class BaseViewModel : ObservableObject
 	[ObservableProperty]
 	bool isRefreshing;
 
-	public bool IsNotBusy { get; }
+	public bool IsNotBusy => !IsBusy;
 
 	public BaseViewModel()
 	{

@@ -23,7 +23,7 @@ public partial class NftPage : ContentPage
 
     private async void ViewModel_PropertyChanged(object? sender, System.ComponentModel.PropertyChangedEventArgs e)
     {
-        if (_viewModel.IsInErrorState == true)
+        if (e.PropertyName == "IsInErrorState" && _viewModel.IsInErrorState == true)
         {
             await DisplayToastMessage(_viewModel.LastError, CommunityToolkit.Maui.Core.ToastDuration.Long, 18);
             _viewModel.IsInErrorState = false;

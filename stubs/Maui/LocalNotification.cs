@@ -1,5 +1,6 @@
 // Stand-in for Plugin.LocalNotification (the phone's scheduled notifications): the pending
 // requests are kept in memory; Show adds one and prints it, Cancel removes one and prints it.
+// Current can be replaced (a test puts a phone there whose pending list can't be read).
 namespace Plugin.LocalNotification;
 
 public class NotificationRequestSchedule
@@ -62,5 +63,5 @@ public static class LocalNotificationCenter
 		}
 	}
 
-	public static INotificationService Current { get; } = new PendingNotifications();
+	public static INotificationService Current { get; set; } = new PendingNotifications();
 }

@@ -1,3 +1,4 @@
+using System.Collections.Concurrent;
 using System.Reflection;
 using System.Text.Json;
 using JalveRix.Repositories;
@@ -28,6 +29,8 @@ public sealed class AppHarness : IAsyncDisposable
 	public MauiApp MauiApp { get; private set; } = null!;
 	public App App { get; private set; } = null!;
 	public string Output => _console.ToString();
+	// The Wallet header of each request the API stand-in receives, in order.
+	public ConcurrentQueue<string> WalletHeaders { get; } = new();
 
 	public static async Task<AppHarness> Start(params string[] savedWallets)
 	{
@@ -38,6 +41,11 @@ public sealed class AppHarness : IAsyncDisposable
 			repository.AddWallet(savedWallets[i], $"Wallet {i + 1}");
 
 		harness._api = PortfolioApiStandIn.Create(["--urls", "http://127.0.0.1:0", "--data", Path.Combine(harness._root, "data")]);
+		harness._api.Use((context, next) =>
+		{
+			harness.WalletHeaders.Enqueue(context.Request.Headers["Wallet"].ToString());
+			return next();
+		});
 		await harness._api.StartAsync();
 		Environment.SetEnvironmentVariable("PORTFOLIO_API_URL", harness._api.Urls.First());
 

@@ -73,6 +73,43 @@ public class DataPageTests
 		Assert.Empty(await LocalNotificationCenter.Current.GetPendingNotificationList());
 	}
 
+	// A phone whose list of pending notifications can't be read.
+	sealed class UnreadableNotifications : INotificationService
+	{
+		public Task<bool> AreNotificationsEnabled() => Task.FromResult(false);
+		public Task<bool> RequestNotificationPermission() => Task.FromResult(false);
+		public Task<IList<NotificationRequest>> GetPendingNotificationList() => throw new InvalidOperationException("no notification access");
+		public Task<bool> Show(NotificationRequest request) => Task.FromResult(false);
+		public bool Cancel(params int[] notificationIdList) => false;
+	}
+
+	[Fact]
+	public async Task PolygonLandAndPulseDrip_ReportTheRetrievalProblem_WhenTheNotificationListCannotBeRead()
+	{
+		await using var harness = await Start(WalletA);
+		harness.Record(WalletA, "pdrip", new PDripInfo { Faucet = new PDripFaucet { Nodes = [] }, Team = new PDripTeam { TeamMembers = [] } });
+		harness.Get<ScmPage>();
+		harness.Get<PDripPage>();
+		var scm = harness.Get<ScmPageViewModel>();
+		var pDrip = harness.Get<PDripPageViewModel>();
+		var phone = LocalNotificationCenter.Current;
+		LocalNotificationCenter.Current = new UnreadableNotifications();
+		try
+		{
+			scm.CurrentWallet = harness.App.AllWallets[0];
+			await WaitFor(() => scm.LastError != null && !scm.IsBusy);
+			pDrip.CurrentWallet = harness.App.AllWallets[0];
+			await WaitFor(() => pDrip.LastError != null && !pDrip.IsBusy);
+		}
+		finally
+		{
+			LocalNotificationCenter.Current = phone;
+		}
+
+		Assert.Equal("There was a problem retrieving the data", scm.LastError);
+		Assert.Equal("There was a problem retrieving the data", pDrip.LastError);
+	}
+
 	[Fact]
 	public async Task PDripFarms_ShowRewardsAndTvl_AndPullToRefreshReloads()
 	{

@@ -2,6 +2,8 @@ using System.Globalization;
 using JalveRix.Converters;
 using JalveRix.Helpers;
 using JalveRix.Models;
+using JalveRix.UserControls;
+using Microsoft.Maui.Graphics;
 
 namespace JalveRix.Tests;
 
@@ -38,4 +40,8 @@ public class RuleTests
 	[InlineData(3, true)]
 	public void NumberToBool_ShowsTheNftCountBadgeOnlyAboveOne(int balance, bool shown) =>
 		Assert.Equal(shown, new NumberToBoolConverter().Convert(balance, typeof(bool), null!, CultureInfo.InvariantCulture));
+
+	[Fact]
+	public void ListItem_ValueColourIsItsOwnBindableProperty() =>
+		Assert.Equal(Colors.Red, new ListItem { DisplayValueColor = Colors.Red }.GetValue(ListItem.DisplayValueColorProperty));
 }

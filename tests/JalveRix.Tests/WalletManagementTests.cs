@@ -51,9 +51,12 @@ public class WalletManagementTests
 		});
 		harness.Get<PulsexFarmPage>();
 		var viewModel = harness.Get<PulsexFarmPageViewModel>();
+		var notBusyShown = new List<bool>();
+		viewModel.PropertyChanged += (_, e) => { if (e.PropertyName == nameof(viewModel.IsNotBusy)) notBusyShown.Add(viewModel.IsNotBusy); };
 
 		viewModel.CurrentWallet = harness.App.AllWallets[1];
 		await WaitFor(() => viewModel.PulsexFarmInfo != null && !viewModel.IsBusy);
+		Assert.Equal([false, true], notBusyShown);
 
 		Assert.Equal(3.75m, viewModel.PulsexFarmInfo!.TotalRewards);
 		Assert.Equal(["PLSX-DAI", "INC-WPLS"], viewModel.FarmCoins!.Select(f => f.FarmName));
@@ -62,6 +65,11 @@ public class WalletManagementTests
 		var nextPage = harness.Get<NftPage>();
 		nextPage.SendAppearing();
 		Assert.Equal(1, Field<Picker>(nextPage, "pckWallet").SelectedIndex);
+
+		viewModel.CurrentWallet = null;
+		Assert.Contains("[toast] No wallet is selected", harness.Output);
+		viewModel.CurrentWallet = harness.App.AllWallets[1];
+		Assert.Equal(WalletB, harness.App.CurrentWallet?.Address);
 	}
 
 	[Fact]
@@ -76,12 +84,18 @@ public class WalletManagementTests
 		settings.SendAppearing();
 		Assert.Equal([WalletA, WalletB], viewModel.MyAppSettings!.AllWallets.Select(w => w.Address));
 		Assert.Equal("App Version 1.0", viewModel.MyAppSettings.AppVersion);
+		walletPage.SendAppearing();
+		walletPageModel.CurrentWallet = harness.App.AllWallets[0];
+		await WaitFor(() => !walletPageModel.IsBusy);
 
 		Invoke(settings, "DeleteWallet_Clicked", new Button { ClassId = WalletA }, EventArgs.Empty);
 		Assert.Equal([WalletB], viewModel.MyAppSettings.AllWallets.Select(w => w.Address));
 		Assert.Equal(WalletB, harness.App.CurrentWallet.Address);
 		walletPage.SendAppearing();
 		Assert.Equal([WalletB], walletPageModel.Wallets.Select(w => w.Address));
+		walletPageModel.CurrentWallet = harness.App.AllWallets[0];
+		await WaitFor(() => !walletPageModel.IsBusy);
+		Assert.Equal([WalletA, WalletB], harness.WalletHeaders);
 
 		Invoke(settings, "ClearWallets_Clicked", new Button(), EventArgs.Empty);
 		Assert.Empty(harness.SavedWallets());

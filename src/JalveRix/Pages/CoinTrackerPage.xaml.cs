@@ -36,7 +36,7 @@ public partial class CoinTrackerPage : ContentPage
 
     private async void ViewModel_PropertyChanged(object? sender, PropertyChangedEventArgs e)
     {
-        if (_viewModel.IsInErrorState)
+        if (e.PropertyName == "IsInErrorState" && _viewModel.IsInErrorState)
         {
             await DisplayToastMessage(_viewModel.LastError, ToastDuration.Long, 18);
         }

@@ -20,10 +20,10 @@ BindableProperty.Create(nameof(ItemValue4), typeof(string), typeof(ListItem), st
     public static readonly BindableProperty DisplayBorderColorProperty =
     BindableProperty.Create(nameof(DisplayBorderColor), typeof(Color), typeof(ListItem), Colors.Wheat, BindingMode.TwoWay);
     public static readonly BindableProperty DisplayTextColorProperty =
-           BindableProperty.Create(nameof(DisplayTextColor), typeof(Color), typeof(DisplayItem), Color.FromArgb("#EACE09"), BindingMode.TwoWay);
+           BindableProperty.Create(nameof(DisplayTextColor), typeof(Color), typeof(ListItem), Color.FromArgb("#EACE09"), BindingMode.TwoWay);
 
     public static readonly BindableProperty DisplayValueColorProperty =
-           BindableProperty.Create(nameof(DisplayValueColor), typeof(Color), typeof(DisplayItem), Color.FromArgb("#F9EA76"), BindingMode.TwoWay);
+           BindableProperty.Create(nameof(DisplayValueColor), typeof(Color), typeof(ListItem), Color.FromArgb("#F9EA76"), BindingMode.TwoWay);
     public static readonly BindableProperty DisplayTitleFontSizeProperty =
               BindableProperty.Create(nameof(DisplayTitleFontSize), typeof(string), typeof(ListItem), "14", BindingMode.TwoWay);
     public static readonly BindableProperty DisplayValueFontSizeProperty =
@@ -71,8 +71,8 @@ BindableProperty.Create(nameof(ItemValue4), typeof(string), typeof(ListItem), st
     }
     public Color DisplayValueColor
     {
-        get { return (Color)GetValue(DisplayItem.DisplayValueColorProperty); }
-        set { SetValue(DisplayItem.DisplayValueColorProperty, value); }
+        get { return (Color)GetValue(DisplayValueColorProperty); }
+        set { SetValue(DisplayValueColorProperty, value); }
     }
     
     public string DisplayTitleFontSize

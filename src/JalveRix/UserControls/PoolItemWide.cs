@@ -103,8 +103,8 @@ public partial class PoolItemWide : ContentView
 	public static readonly BindableProperty DisplayRewardDollarProperty = BindableProperty.Create(nameof(DisplayRewardDollar), typeof(string), typeof(PoolItemWide), string.Empty, BindingMode.TwoWay);
 	public static readonly BindableProperty DisplayBackColorProperty = BindableProperty.Create(nameof(DisplayBackColor), typeof(Color), typeof(PoolItemWide), Colors.Wheat, BindingMode.TwoWay);
 	public static readonly BindableProperty DisplayBorderColorProperty = BindableProperty.Create(nameof(DisplayBorderColor), typeof(Color), typeof(PoolItemWide), Colors.Wheat, BindingMode.TwoWay);
-	public static readonly BindableProperty DisplayTextColorProperty = BindableProperty.Create(nameof(DisplayTextColor), typeof(Color), typeof(DisplayItem), Color.FromArgb("#EACE09"), BindingMode.TwoWay);
-	public static readonly BindableProperty DisplayValueColorProperty = BindableProperty.Create(nameof(DisplayValueColor), typeof(Color), typeof(DisplayItem), Color.FromArgb("#F9EA76"), BindingMode.TwoWay);
+	public static readonly BindableProperty DisplayTextColorProperty = BindableProperty.Create(nameof(DisplayTextColor), typeof(Color), typeof(PoolItemWide), Color.FromArgb("#EACE09"), BindingMode.TwoWay);
+	public static readonly BindableProperty DisplayValueColorProperty = BindableProperty.Create(nameof(DisplayValueColor), typeof(Color), typeof(PoolItemWide), Color.FromArgb("#F9EA76"), BindingMode.TwoWay);
 	public static readonly BindableProperty DisplayTitleFontSizeProperty = BindableProperty.Create(nameof(DisplayTitleFontSize), typeof(string), typeof(PoolItemWide), "14", BindingMode.TwoWay);
 	public static readonly BindableProperty DisplayStakedFontSizeProperty = BindableProperty.Create(nameof(DisplayStakedFontSize), typeof(string), typeof(PoolItemWide), "14", BindingMode.TwoWay);
 	public static readonly BindableProperty DisplayStakedDollarFontSizeProperty = BindableProperty.Create(nameof(DisplayStakedDollarFontSize), typeof(string), typeof(PoolItemWide), "14", BindingMode.TwoWay);

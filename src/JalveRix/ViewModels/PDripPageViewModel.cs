@@ -127,10 +127,7 @@ public partial class PDripPageViewModel : BasePageViewModel
             }
 
             //Check on the Notifications
-            await Task.Run(() =>
-            {
-                UpdateNotifications();
-            });
+            await UpdateNotifications();
 
             return true;
         }
@@ -147,7 +144,7 @@ public partial class PDripPageViewModel : BasePageViewModel
         }
     }
 
-    public async void UpdateNotifications()
+    public async Task UpdateNotifications()
     {
         var currentWallet = ((App)Application.Current).CurrentWallet;
         var walletIndex = ((App)Application.Current).AllWallets.IndexOf(currentWallet)*1000;

@@ -124,6 +124,7 @@ public partial class WalletInfoViewModel : BasePageViewModel
             {
                 LastError = "There was a problem retrieving the data";
                 IsInErrorState = true;
+                return false;
             }
             finally
             {
@@ -171,6 +172,7 @@ public partial class WalletInfoViewModel : BasePageViewModel
         {
             LastError = "There was a problem retrieving the data";
             IsInErrorState = true;
+            return false;
         }
         finally
         {

@@ -360,9 +360,13 @@ namespace JalveRix.Services.DataServices
 
         private void AddHeaderIfNotExists(string wallet)
         {
-            if (_httpClient != null && !_httpClient.DefaultRequestHeaders.Contains("Wallet"))
+            if (_httpClient != null)
             {
-                _httpClient.DefaultRequestHeaders.Add("Wallet", wallet);
+                lock (_httpClient)
+                {
+                    _httpClient.DefaultRequestHeaders.Remove("Wallet");
+                    _httpClient.DefaultRequestHeaders.Add("Wallet", wallet);
+                }
             }
         }       
     }

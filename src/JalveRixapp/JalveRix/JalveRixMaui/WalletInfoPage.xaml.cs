@@ -35,7 +35,7 @@ public partial class WalletInfoPage : ContentPage
 
     private async void ViewModel_PropertyChanged(object? sender, System.ComponentModel.PropertyChangedEventArgs e)
     {
-        if(_viewModel.IsInErrorState)
+        if(e.PropertyName == "IsInErrorState" && _viewModel.IsInErrorState)
         {
             await DisplayToastMessage(_viewModel.LastError, ToastDuration.Long, fontSize: 18);
         }

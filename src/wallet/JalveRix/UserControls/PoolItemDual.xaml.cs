@@ -37,14 +37,14 @@ public partial class PoolItemDual : ContentView
         set => SetValue(DisplayBorderColorProperty, value);
     }
 
-    public static readonly BindableProperty DisplayTextColorProperty = BindableProperty.Create(nameof(DisplayTextColor), typeof(Color), typeof(DisplayItem), Color.FromArgb("#EACE09"));
+    public static readonly BindableProperty DisplayTextColorProperty = BindableProperty.Create(nameof(DisplayTextColor), typeof(Color), typeof(PoolItemDual), Color.FromArgb("#EACE09"));
     public Color DisplayTextColor
     {
         get => (Color)GetValue(DisplayTextColorProperty);
         set => SetValue(DisplayTextColorProperty, value);
     }
 
-    public static readonly BindableProperty DisplayValueColorProperty = BindableProperty.Create(nameof(DisplayValueColor), typeof(Color), typeof(DisplayItem), Color.FromArgb("#F9EA76"));
+    public static readonly BindableProperty DisplayValueColorProperty = BindableProperty.Create(nameof(DisplayValueColor), typeof(Color), typeof(PoolItemDual), Color.FromArgb("#F9EA76"));
     public Color DisplayValueColor
     {
         get => (Color)GetValue(DisplayValueColorProperty);
