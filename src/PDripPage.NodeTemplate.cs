@@ -29,7 +29,7 @@ public partial class PDripPage : ContentPage
         {
             var faucet = new PDripFaucet();
 
-            faucet.SetBinding(PDripFaucet.IdProperty, nameof(UserNode.Id));
+            faucet.SetBinding(PDripFaucet.ItemIdProperty, nameof(UserNode.Id));
             faucet.SetBinding(PDripFaucet.DailyPercentStringProperty, nameof(UserNode.DailyPercentString));
             faucet.SetBinding(PDripFaucet.NameProperty, nameof(UserNode.Name));
             faucet.SetBinding(PDripFaucet.LockedProperty, nameof(UserNode.Value));

@@ -7,11 +7,11 @@ namespace JalveRix.UserControls;
 public partial class PDripFaucet : ContentView
 {
 
-    public static readonly BindableProperty IdProperty = BindableProperty.Create("ItemId", typeof(string), typeof(PDripFaucet), "");
+    public static readonly BindableProperty ItemIdProperty = BindableProperty.Create("ItemId", typeof(string), typeof(PDripFaucet), "");
     public string ItemId
     {
-        get { return (string)GetValue(IdProperty); }
-        set { SetValue(IdProperty, value); }
+        get { return (string)GetValue(ItemIdProperty); }
+        set { SetValue(ItemIdProperty, value); }
     }
 
     public static readonly BindableProperty NameProperty = BindableProperty.Create("Name", typeof(string), typeof(PDripFaucet), "");
