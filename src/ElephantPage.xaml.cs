@@ -15,7 +15,6 @@ public partial class ElephantPage : ContentPage
 
 		_viewModel = viewModel;
 		BindingContext = viewModel;
-		_viewModel = viewModel;
 
 		_viewModel.PropertyChanged += ViewModel_PropertyChanged;
         _viewModel.IsStarting = true;

@@ -47,7 +47,7 @@ public partial class PDripPage : ContentPage
 
             faucet.SetValue(PDripFaucet.DisplayTitleFontSizeProperty, "16");
             faucet.SetValue(PDripFaucet.DisplayValueFontSizeProperty, "13");
-            faucet.SetValue(PDripFaucet.DisplayBackColorProperty, new Color(0.34901962f, 0.14117648f, 0.39215687f, 0.26666668f));
+            faucet.SetValue(PDripFaucet.DisplayBackColorProperty, Color.FromArgb("#44592464"));
 
             return faucet;
         });

@@ -5,15 +5,13 @@ namespace JalveRix.Helpers
 {
     public static class DisplayFunctions
     {
-        public static string CreatePlantTimeOutput(double secondsIn)
+        public static string CreatePlantTimeOutput(double seconds)
         {
             var result = "";
 
             var secondsInADay = 86400;
             var secondsInAnHour = 3600;
             var secondsInAMin = 60;
-
-            double seconds = secondsIn;
 
             var days = Math.Floor(seconds / secondsInADay);
             var hours = Math.Floor((seconds - (days * secondsInADay)) / secondsInAnHour);

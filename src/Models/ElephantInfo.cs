@@ -15,7 +15,7 @@ namespace JalveRix.Models
 
     #endregion
 
-    #region ElelphantUnlimitedJson
+    #region ElephantUnlimitedJson
 
     public class Attribute
     {

@@ -68,10 +68,7 @@ public partial class PDripFarmPageViewModel : BasePageViewModel
         {
             //Get Data from the API
 
-            var getDripFarmInfo = _dataService.GetPDripFarmInfoAsync(CurrentWallet.Address,MainWallet.Address);
-            await getDripFarmInfo;
-
-            PDripFarmInfoItem = getDripFarmInfo.Result;
+            PDripFarmInfoItem = await _dataService.GetPDripFarmInfoAsync(CurrentWallet.Address,MainWallet.Address);
 
             FarmCoins = PDripFarmInfoItem.Farms;
 

@@ -148,8 +148,8 @@ public partial class PDripPageViewModel : BasePageViewModel
     {
         var currentWallet = ((App)Application.Current).CurrentWallet;
         var walletIndex = ((App)Application.Current).AllWallets.IndexOf(currentWallet)*1000;
-        var done = await LocalNotificationCenter.Current.GetPendingNotificationList();
-        FaucetTimerIsSet = done.Any(x => x.NotificationId == (walletIndex + 18));
+        var pending = await LocalNotificationCenter.Current.GetPendingNotificationList();
+        FaucetTimerIsSet = pending.Any(x => x.NotificationId == (walletIndex + (int)Constants.TimerId.pDripFaucetClaim));
     }
     private async void UpdateTime()
     {

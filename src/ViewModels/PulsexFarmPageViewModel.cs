@@ -59,9 +59,7 @@ public partial class PulsexFarmPageViewModel : BasePageViewModel
         try
         {
 
-            var returnedStakes = _dataService.GetPulsexFarmInfoAsync(CurrentWallet.Address, MainWallet.Address);
-            await returnedStakes;
-            PulsexFarmInfo = returnedStakes.Result;
+            PulsexFarmInfo = await _dataService.GetPulsexFarmInfoAsync(CurrentWallet.Address, MainWallet.Address);
             FarmCoins = PulsexFarmInfo.Farms;
             return true;
         }

@@ -117,7 +117,7 @@ public partial class ScmPageViewModel : BasePageViewModel
             if (stopWatch != null)
             {
                 var timeSpan = fiftyFiftyTime.Subtract(DateTime.UtcNow);
-                if ((timeSpan).TotalSeconds > 0)
+                if (timeSpan.TotalSeconds > 0)
                 {
                     TimeTillFiftyFifty = DisplayFunctions.FormatNextEventTime(timeSpan);
                 }
@@ -127,7 +127,7 @@ public partial class ScmPageViewModel : BasePageViewModel
                 }
 
                 timeSpan = withdrawalTime.Subtract(DateTime.UtcNow);
-                if ((timeSpan).TotalSeconds > 0)
+                if (timeSpan.TotalSeconds > 0)
                 {
                     WithdrawalTime = DisplayFunctions.FormatNextEventTime(timeSpan);
                 }
@@ -137,7 +137,7 @@ public partial class ScmPageViewModel : BasePageViewModel
                 }
 
                 timeSpan = maxTime.Subtract(DateTime.UtcNow);
-                if ((timeSpan).TotalSeconds > 0)
+                if (timeSpan.TotalSeconds > 0)
                 {
                     MaxTime = DisplayFunctions.FormatNextEventTime(timeSpan);
                 }
