@@ -64,7 +64,7 @@ namespace JalveRix.Services.DataServices
 
             try
             {
-                AddHeaderIfNotExists(mainWallet);
+                SetWalletHeader(mainWallet);
 
                 HttpResponseMessage response = await _httpClient.GetAsync($"{_coinTrackerUrl}{nftHash}");
 
@@ -94,7 +94,7 @@ namespace JalveRix.Services.DataServices
 
             try
             {
-                AddHeaderIfNotExists(mainWallet);
+                SetWalletHeader(mainWallet);
 
                 HttpResponseMessage response = await _httpClient.GetAsync($"{_pulsexFarmInfoUrl}{nftHash}");
 
@@ -124,7 +124,7 @@ namespace JalveRix.Services.DataServices
 
             try
             {
-                AddHeaderIfNotExists(mainWallet);
+                SetWalletHeader(mainWallet);
 
                 HttpResponseMessage response = await _httpClient.GetAsync($"{_pDripInfoUrl}{nftHash}");
 
@@ -154,7 +154,7 @@ namespace JalveRix.Services.DataServices
 
             try
             {
-                AddHeaderIfNotExists(mainWallet);
+                SetWalletHeader(mainWallet);
 
                 HttpResponseMessage response = await _httpClient.GetAsync($"{_pDripTeamInfoUrl}{nftHash}");
 
@@ -184,7 +184,7 @@ namespace JalveRix.Services.DataServices
 
             try
             {
-                AddHeaderIfNotExists(mainWallet);
+                SetWalletHeader(mainWallet);
 
                 HttpResponseMessage response = await _httpClient.GetAsync($"{_pDripFarmInfoUrl}{nftHash}");
 
@@ -214,7 +214,7 @@ namespace JalveRix.Services.DataServices
 
             try
             {
-                AddHeaderIfNotExists(mainWallet);
+                SetWalletHeader(mainWallet);
 
                 HttpResponseMessage response = await _httpClient.GetAsync($"{_scmUrl}myscm/{nftHash}");
 
@@ -244,7 +244,7 @@ namespace JalveRix.Services.DataServices
 
             try
             {
-                AddHeaderIfNotExists(mainWallet);
+                SetWalletHeader(mainWallet);
 
                 HttpResponseMessage response = await _httpClient.GetAsync($"{_emUrl}{nftHash}");
 
@@ -274,7 +274,7 @@ namespace JalveRix.Services.DataServices
 
             try
             {
-                AddHeaderIfNotExists(mainWallet);
+                SetWalletHeader(mainWallet);
                 HttpResponseMessage response = await _httpClient.GetAsync($"{_walletInfoUrl}{nftHash}");
 
                 if (response.IsSuccessStatusCode)
@@ -303,7 +303,7 @@ namespace JalveRix.Services.DataServices
 
             try
             {
-                AddHeaderIfNotExists(mainWallet);
+                SetWalletHeader(mainWallet);
 
                 string url = string.IsNullOrEmpty(wwWallet) ? $"{_portalWalletInfoUrl}{nftHash}"
                     : $"{_portalWalletInfoUrl}{nftHash}?wallet={wwWallet}";
@@ -336,7 +336,7 @@ namespace JalveRix.Services.DataServices
 
             try
             {
-                AddHeaderIfNotExists(mainWallet);
+                SetWalletHeader(mainWallet);
 
                 HttpResponseMessage response = await _httpClient.GetAsync($"{_nftInfoUrl}{nftHash}");
 
@@ -358,7 +358,7 @@ namespace JalveRix.Services.DataServices
             }
         }
 
-        private void AddHeaderIfNotExists(string wallet)
+        private void SetWalletHeader(string wallet)
         {
             if (_httpClient != null)
             {
